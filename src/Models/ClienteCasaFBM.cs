@@ -1,0 +1,8 @@
+using System.Web;
+
+namespace cash_supervisores.Models
+{
+    public class ClienteCasaFBM
+    {
+    }
+}
