@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Web.Http;
 using System.Web.Http.Controllers;
 using System.Web.Http.Description;
-using cash_supervisores.Areas.HelpPage.ModelDescriptions;
 using cash_supervisores.Areas.HelpPage.Models;
 using System.Net.Http.Headers;
 using System.Net.Http;

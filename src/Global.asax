@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="cash_supervisores.WebApiApplication" Language="C#" %>

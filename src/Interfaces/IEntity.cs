@@ -1,0 +1,6 @@
+namespace cash_supervisores.Interfaces
+{
+    public interface IEntity
+    {
+    }
+}
