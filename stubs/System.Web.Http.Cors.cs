@@ -60,7 +60,7 @@ namespace System.Web.Http.Cors
             }
             var preflight = request.Method == HttpMethod.Options && request.Headers.Contains("Access-Control-Request-Method");
             var method = preflight ? new HttpMethod(request.Headers.GetValues("Access-Control-Request-Method").First()) : request.Method;
-            var policy = FindPolicy(request.RequestUri, method);
+            var policy = FindPolicy(request, method);
             var allowedOrigin = policy == null ? null : policy.AllowedOrigin(origin);
             var response = preflight && allowedOrigin != null ? request.CreateResponse(HttpStatusCode.OK) : await base.SendAsync(request, cancellationToken);
             if (allowedOrigin != null)
@@ -75,18 +75,14 @@ namespace System.Web.Http.Cors
             return response;
         }
 
-        // Selects the action as Web API would for this URI and method, on a request of its own.
-        private EnableCorsAttribute FindPolicy(Uri uri, HttpMethod method)
+        // Selects the action as Web API would for the request's route and this method, on a request of its own.
+        private EnableCorsAttribute FindPolicy(HttpRequestMessage original, HttpMethod method)
         {
             try
             {
-                var request = new HttpRequestMessage(method, uri);
+                var routeData = original.GetRouteData();
+                var request = new HttpRequestMessage(method, original.RequestUri);
                 request.SetConfiguration(_config);
-                var routeData = _config.Routes.GetRouteData(request);
-                if (routeData == null)
-                {
-                    return null;
-                }
                 request.SetRouteData(routeData);
                 var controller = _config.Services.GetHttpControllerSelector().SelectController(request);
                 var action = _config.Services.GetActionSelector().SelectAction(new HttpControllerContext(_config, routeData, request) { ControllerDescriptor = controller });

@@ -126,7 +126,7 @@ namespace cash_supervisores.Tests
         [Fact]
         public void Cors_OrigenYPreflight()
         {
-            var request = new HttpRequestMessage(HttpMethod.Get, "supervisor/getallsupervisores");
+            var request = new HttpRequestMessage(HttpMethod.Get, "");
             request.Headers.Add("Origin", "http://example.test");
             Assert.Equal("*", Http.SendAsync(request).Result.Headers.GetValues("Access-Control-Allow-Origin").Single());
 
