@@ -15,7 +15,7 @@ namespace System.Web.Http
     {
         public static void EnableCors(this HttpConfiguration config)
         {
-            config.MessageHandlers.Add(new Cors.CorsHandler(config));
+            config.MessageHandlers.Add(new Cors.CorsHandler());
         }
     }
 }
@@ -44,13 +44,6 @@ namespace System.Web.Http.Cors
 
     internal class CorsHandler : DelegatingHandler
     {
-        private readonly HttpConfiguration _config;
-
-        public CorsHandler(HttpConfiguration config)
-        {
-            _config = config;
-        }
-
         protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
         {
             var origin = request.Headers.Contains("Origin") ? request.Headers.GetValues("Origin").First() : null;
@@ -80,12 +73,13 @@ namespace System.Web.Http.Cors
         {
             try
             {
+                var config = original.GetConfiguration();
                 var routeData = original.GetRouteData();
                 var request = new HttpRequestMessage(method, original.RequestUri);
-                request.SetConfiguration(_config);
+                request.SetConfiguration(config);
                 request.SetRouteData(routeData);
-                var controller = _config.Services.GetHttpControllerSelector().SelectController(request);
-                var action = _config.Services.GetActionSelector().SelectAction(new HttpControllerContext(_config, routeData, request) { ControllerDescriptor = controller });
+                var controller = config.Services.GetHttpControllerSelector().SelectController(request);
+                var action = config.Services.GetActionSelector().SelectAction(new HttpControllerContext(config, routeData, request) { ControllerDescriptor = controller });
                 return action.GetCustomAttributes<EnableCorsAttribute>().Concat(controller.GetCustomAttributes<EnableCorsAttribute>()).FirstOrDefault();
             }
             catch (HttpResponseException)
