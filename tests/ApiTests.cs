@@ -82,7 +82,7 @@ namespace cash_supervisores.Tests
 
         [Theory]
         [InlineData("ACC_ClienteCasa", "clientecasa/getallclientescasasValdatra", "\"Message\":\"Error interno del servidor\"}")]
-        [InlineData("ACC_Supervisores", "supervisor/getallsupervisores", "\"exMessage\":")]
+        [InlineData("ACC_Supervisores", "supervisor/getallsupervisores", "\"Message\":\"Error interno del servidor\"}")]
         public void FallaDeDatos_500ConSuMensaje(string table, string path, string expected)
         {
             Sql($"ALTER TABLE \"{table}\" RENAME TO \"{table}_x\"");

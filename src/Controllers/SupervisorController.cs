@@ -42,9 +42,9 @@ namespace cash_supervisores.Controllers
 
                 }
             }
-            catch (Exception ex) 
+            catch (Exception) 
             {
-                return Content(HttpStatusCode.InternalServerError, new { Message = "Error interno del servidor", exMessage = ex.Message, StackTrace = ex.StackTrace, InnerMessage = ex.InnerException?.Message});
+                return Content(HttpStatusCode.InternalServerError, new { Message = "Error interno del servidor" });
             }
         }
 

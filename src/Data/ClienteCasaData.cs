@@ -27,9 +27,11 @@ namespace cash_supervisores.Data
 
         public IEnumerable<ACC_ClienteCasa> List()
         {
-            var db = new ApiDbContext();
-            var queryResult = db.ACC_ClienteCasa.ToList();
-            return queryResult;
+            using (var db = new ApiDbContext())
+            {
+                var queryResult = db.ACC_ClienteCasa.ToList();
+                return queryResult;
+            }
         }
 
         public void Update(ACC_ClienteCasa entity)

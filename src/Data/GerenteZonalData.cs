@@ -27,9 +27,11 @@ namespace cash_supervisores.Data
 
         public IEnumerable<ACC_GerentesZonales> List()
         {
-            var db = new ApiDbContext();
-            var queryResult = db.ACC_GerentesZonales.ToList();
-            return queryResult;
+            using (var db = new ApiDbContext())
+            {
+                var queryResult = db.ACC_GerentesZonales.ToList();
+                return queryResult;
+            }
         }
 
         public void Update(ACC_GerentesZonales entity)

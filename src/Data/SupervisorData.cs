@@ -27,9 +27,11 @@ namespace cash_supervisores.Data
 
         public IEnumerable<ACC_Supervisores> List()
         {
-            var db = new ApiDbContext();
-            var queryResult = db.ACC_Supervisores.ToList();
-            return queryResult;
+            using (var db = new ApiDbContext())
+            {
+                var queryResult = db.ACC_Supervisores.ToList();
+                return queryResult;
+            }
         }
 
         public void Update(ACC_Supervisores entity)

@@ -27,9 +27,11 @@ namespace cash_supervisores.Data
 
         public IEnumerable<Usuario> List()
         {
-            var db = new ApiDbContext();
-            var queryResult = db.Usuario.ToList();
-            return queryResult;
+            using (var db = new ApiDbContext())
+            {
+                var queryResult = db.Usuario.ToList();
+                return queryResult;
+            }
         }
 
         public void Update(Usuario entity)
