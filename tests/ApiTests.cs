@@ -81,16 +81,16 @@ namespace cash_supervisores.Tests
         }
 
         [Theory]
-        [InlineData("ACC_ClienteCasa", "clientecasa/getallclientescasasValdatra", "\"Message\":\"Error interno del servidor\"}")]
-        [InlineData("ACC_Supervisores", "supervisor/getallsupervisores", "\"Message\":\"Error interno del servidor\"}")]
-        public void FallaDeDatos_500ConSuMensaje(string table, string path, string expected)
+        [InlineData("ACC_ClienteCasa", "clientecasa/getallclientescasasValdatra")]
+        [InlineData("ACC_Supervisores", "supervisor/getallsupervisores")]
+        public void FallaDeDatos_500ConSuMensaje(string table, string path)
         {
             Sql($"ALTER TABLE \"{table}\" RENAME TO \"{table}_x\"");
             try
             {
                 var (status, body) = Get(path);
                 Assert.Equal(HttpStatusCode.InternalServerError, status);
-                Assert.Contains(expected, body);
+                Assert.Contains("\"Message\":\"Error interno del servidor\"}", body);
             }
             finally
             {
